@@ -322,8 +322,9 @@ namespace VEMEmailProviderConfigurator
 
         /// <summary>
         /// Each deployment's CRM server is asked WhoAmI for its organization id, then for the
-        /// organization name. Deployments whose calls throw are left out of the list. The tabs are
-        /// disabled while this runs.
+        /// organization name. Deployments whose calls throw are left out of the list. Any other
+        /// exception, such as a missing file, is shown in a message box. The tabs are disabled
+        /// while this runs.
         /// </summary>
         private void GetOrganizations()
         {
@@ -334,21 +335,28 @@ namespace VEMEmailProviderConfigurator
             Application.DoEvents();
             Cursor.Current = Cursors.WaitCursor;
             Application.DoEvents();
-            xConfig.Load(Form1.ConfigurationFilePath);
-            foreach (Microsoft.Crm.Tools.Email.Management.Deployment deployment in config.Deployments)
+            try
             {
-                try
+                xConfig.Load(Form1.ConfigurationFilePath);
+                foreach (Microsoft.Crm.Tools.Email.Management.Deployment deployment in config.Deployments)
                 {
-                    Microsoft.Crm.Sdk.Proxy.CrmService proxy = Microsoft.Crm.Tools.Email.Management.Deployment.GetCrmService(deployment);
-                    Guid organizationId = ((Microsoft.Crm.Sdk.Proxy.WhoAmIResponse)proxy.Execute(new Microsoft.Crm.Sdk.Proxy.WhoAmIRequest())).OrganizationId;
-                    Microsoft.Crm.Sdk.Proxy.organization o =
-                    (Microsoft.Crm.Sdk.Proxy.organization)proxy.Retrieve(Microsoft.Crm.Sdk.Proxy.EntityName.organization.ToString(),
-                        organizationId, 
-                        new Microsoft.Crm.Sdk.Proxy.ColumnSet(new string[] { "name" }));
-                    cboOrganization.Items.Add(new ItemOrganization(o.name, organizationId, deployment.Id));
+                    try
+                    {
+                        Microsoft.Crm.Sdk.Proxy.CrmService proxy = Microsoft.Crm.Tools.Email.Management.Deployment.GetCrmService(deployment);
+                        Guid organizationId = ((Microsoft.Crm.Sdk.Proxy.WhoAmIResponse)proxy.Execute(new Microsoft.Crm.Sdk.Proxy.WhoAmIRequest())).OrganizationId;
+                        Microsoft.Crm.Sdk.Proxy.organization o =
+                        (Microsoft.Crm.Sdk.Proxy.organization)proxy.Retrieve(Microsoft.Crm.Sdk.Proxy.EntityName.organization.ToString(),
+                            organizationId, 
+                            new Microsoft.Crm.Sdk.Proxy.ColumnSet(new string[] { "name" }));
+                        cboOrganization.Items.Add(new ItemOrganization(o.name, organizationId, deployment.Id));
+                    }
+                    catch (Exception)
+                    { }
                 }
-                catch (Exception)
-                { }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.ToString());
             }
             tbDirection.Enabled = true;
             Cursor.Current = Cursors.Default;

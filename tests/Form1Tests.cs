@@ -111,12 +111,17 @@ namespace Configurator.Tests
             Assert.Empty(messages);
         }
 
-        [Fact]
-        public void MissingSettingsFileIsNamedInAMessage()
+        [Theory]
+        [InlineData("Microsoft.Crm.Tools.EmailAgent.Configuration.bin")]
+        [InlineData("Microsoft.Crm.Tools.EmailAgent.xml")]
+        public void MissingRouterFileIsNamedInAMessageAndTheLicenseTabStaysUsable(string file)
         {
-            File.Delete(Form1.ConfigurationSettingsFilePath);
+            File.Delete(Path.Combine(folder, file));
             Start();
-            Assert.Contains(messages, m => m.Contains("Couldn't find: " + Form1.ConfigurationSettingsFilePath));
+            Assert.Contains(messages, m => m.Contains("Couldn't find: " + Path.Combine(folder, file)));
+            Get<TabControl>("tbDirection").SelectedIndex = 2;
+            Assert.True(Get<TabControl>("tbDirection").Enabled);
+            Assert.Empty(Items("cboOrganization"));
         }
 
         [Fact]
