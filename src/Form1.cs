@@ -68,7 +68,7 @@ namespace VEMEmailProviderConfigurator
                 if (deployment.Enabled)
                 {
                     string[] segments = deployment.CrmServerUri.Segments;
-                    string prefix = ((string)(segments[(segments.Length - 1)]))+": ";
+                    string prefix = segments[segments.Length - 1] + ": ";
                     foreach(Microsoft.Crm.Tools.Email.Management.Recipient recipient in deployment.Recipients)
                     {
                         Microsoft.Crm.Tools.Email.Management.EmailEntity mb = (Microsoft.Crm.Tools.Email.Management.EmailEntity)recipient;
